@@ -13,6 +13,13 @@ namespace Diagnostics
 
 		public static void Report( Exception e, string message )
 		{
+			string text = e.Message;
+			if ( !string.IsNullOrEmpty( message ) )
+			{
+				text = message + "\r\n" + text;
+			}
+
+			MessageBox.Show( text, e.GetType().Name, MessageBoxButtons.OK, MessageBoxIcon.Error );
 		}
 	}
 }
