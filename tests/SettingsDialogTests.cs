@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Reflection;
 using System.Windows.Forms;
 using Settings;
 using Xunit;
@@ -74,7 +75,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void PageDefinitionsBuildNodesForVisibleEntriesAndNullClearsTheTree()
+		public void PageDefinitionsAndRebuildBuildNodesForVisibleEntriesAndNullClearsTheTree()
 		{
 			using ( SettingsDialog dialog = new SettingsDialog() )
 			{
@@ -89,6 +90,10 @@ namespace Tests
 				Assert.Single( tree.Nodes[1].Nodes );
 				Assert.Equal( "child", tree.Nodes[1].Nodes[0].Text );
 				Assert.Same( group, dialog.PageDefinitions[1] );
+
+				hidden.Visible = true;
+				typeof( SettingsDialog ).GetMethod( "RebuildTree", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( dialog, null );
+				Assert.Equal( "hidden", tree.Nodes[1].Text );
 
 				dialog.PageDefinitions = null;
 				Assert.Empty( tree.Nodes );

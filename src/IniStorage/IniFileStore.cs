@@ -8,14 +8,14 @@ namespace IniStorage
     {
 	    #region --- Win32APIのへのアクセス --------------------------------------
 
-	    [DllImport( "KERNEL32.DLL" )]	//kernel32
+	    [DllImport( "KERNEL32.DLL", CharSet = CharSet.Unicode )]	//kernel32
 		public static extern
 			bool WritePrivateProfileString( [MarshalAs( UnmanagedType.LPWStr )] string lpAppName
 			                               , [MarshalAs( UnmanagedType.LPWStr )] string lpKeyName
 			                               , [MarshalAs( UnmanagedType.LPWStr )] string lpString
 			                               , [MarshalAs( UnmanagedType.LPWStr )] string lpFileName );
 
-	    [DllImport( "KERNEL32.DLL" )] //kernel32
+	    [DllImport( "KERNEL32.DLL", CharSet = CharSet.Unicode )] //kernel32
 		public static extern
 			uint GetPrivateProfileString( [MarshalAs( UnmanagedType.LPWStr )] string lpAppName
 			                             , [MarshalAs( UnmanagedType.LPWStr )] string lpKeyName
@@ -24,17 +24,17 @@ namespace IniStorage
 			                             , uint nSize
 			                             , [MarshalAs( UnmanagedType.LPWStr )] string lpFileName );
 
-	    [DllImport( "KERNEL32.DLL" )]
+	    [DllImport( "KERNEL32.DLL", CharSet = CharSet.Unicode )]
 		public static extern
 			bool WritePrivateProfileSection( [MarshalAs( UnmanagedType.LPWStr )] string lpAppName
 			                                , [MarshalAs( UnmanagedType.LPWStr )] string lpString
 			                                , [MarshalAs( UnmanagedType.LPWStr )] string lpFileName );
 	    [DllImport( "KERNEL32.DLL" )]
 		public static extern
-			uint GetPrivateProfileSection( [MarshalAs( UnmanagedType.LPWStr )] string lpAppName
+			uint GetPrivateProfileSection( [MarshalAs( UnmanagedType.LPStr )] string lpAppName
 			                              , byte[] lpReturnedString
 			                              , uint nSize
-			                              , [MarshalAs( UnmanagedType.LPWStr )] string lpFileName );
+			                              , [MarshalAs( UnmanagedType.LPStr )] string lpFileName );
         #endregion
 
         public IniFileStore( string fileName )
@@ -62,7 +62,7 @@ namespace IniStorage
 				// Two zero bytes in a row give an empty span, which is skipped, so the list's
 				// closing terminator adds no entry.
 				if( start != end ) {
-					string buff = System.Text.Encoding.GetEncoding( "sjis" ).GetString( buffer, start, end - start + 1 );
+					string buff = System.Text.Encoding.GetEncoding( "sjis" ).GetString( buffer, start, end - start );
 					// The text before the first '=' is the key and the rest is the value, so a
 					// value may itself contain '='.
 					aryRet.tz( new IniEntry( iniName, buff.Substring( 0, buff.IndexOf( '=' ) ), buff.Substring( buff.IndexOf( '=' ) + 1 ) ) );

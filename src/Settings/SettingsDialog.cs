@@ -213,6 +213,7 @@ namespace Settings
 				// as they are.
 				if ( node.Page.Page == null )
 				{
+					base.OnBeforeSelect( e );
 					return;
 				}
 
@@ -263,6 +264,7 @@ namespace Settings
 		private bool helpButtonVisble;
 		private bool wizardVisible;
 		private SettingsPage startPage;
+		private PageDefinition[] definitions;
 
 		/// <summary>
 		/// OK ボタンがクリックされたときに発生するイベント
@@ -392,7 +394,11 @@ namespace Settings
 		public PageDefinition[] PageDefinitions
 		{
 			get { return SettingsDialog.GetNodes( this._SettingTree.Nodes ); }
-			set { SettingsDialog.GetNodes( this._SettingTree.Nodes, value, this._SettingTree ); }
+			set
+			{
+				this.definitions = value;
+				SettingsDialog.GetNodes( this._SettingTree.Nodes, value, this._SettingTree );
+			}
 		}
 
 		[
@@ -515,9 +521,9 @@ namespace Settings
 		/// </summary>
 		protected void RebuildTree()
 		{
-			// Rebuilding from the tree's own definitions applies the Visible filter again to the
-			// current data.
-			SettingsDialog.GetNodes( this._SettingTree.Nodes, this.PageDefinitions, this._SettingTree );
+			// Rebuilding from the definitions last given, hidden ones included, applies the Visible
+			// filter again to the current data.
+			SettingsDialog.GetNodes( this._SettingTree.Nodes, this.definitions, this._SettingTree );
 		}
 
 		// 設定を選択する
