@@ -51,7 +51,7 @@ namespace Settings
             System.Windows.Forms.Panel _SettingPanel = new System.Windows.Forms.Panel();
             this._PagePanel = new System.Windows.Forms.Panel();
             this._PageTitle = new System.Windows.Forms.Label();
-            System.Windows.Forms.Label label1 = new System.Windows.Forms.Label();
+            System.Windows.Forms.Label _PageLine1 = new System.Windows.Forms.Label();
             this._HintPanel = new System.Windows.Forms.Panel();
             System.Windows.Forms.Label _HintLabel = new System.Windows.Forms.Label();
             System.Windows.Forms.Label _PageLine2 = new System.Windows.Forms.Label();
@@ -149,7 +149,7 @@ namespace Settings
             // 
             _SettingPanel.Controls.Add(this._PagePanel);
             _SettingPanel.Controls.Add(this._PageTitle);
-            _SettingPanel.Controls.Add(label1);
+            _SettingPanel.Controls.Add(_PageLine1);
             _SettingPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             _SettingPanel.Location = new System.Drawing.Point(192, 0);
             _SettingPanel.Name = "_SettingPanel";
@@ -174,15 +174,15 @@ namespace Settings
             this._PageTitle.TabIndex = 4;
             this._PageTitle.Text = "設定";
             // 
-            // label1
+            // _PageLine1
             // 
-            label1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            _PageLine1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
                         | System.Windows.Forms.AnchorStyles.Right)));
-            label1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            label1.Location = new System.Drawing.Point(16, 8);
-            label1.Name = "_PageLine1";
-            label1.Size = new System.Drawing.Size(560, 2);
-            label1.TabIndex = 3;
+            _PageLine1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            _PageLine1.Location = new System.Drawing.Point(16, 8);
+            _PageLine1.Name = "_PageLine1";
+            _PageLine1.Size = new System.Drawing.Size(560, 2);
+            _PageLine1.TabIndex = 3;
             // 
             // _HintPanel
             // 
@@ -288,7 +288,7 @@ namespace Settings
             this._SettingTree.ShowRootLines = false;
             this._SettingTree.Size = new System.Drawing.Size(184, 412);
             this._SettingTree.TabIndex = 8;
-            this._SettingTree.BeforeSelect += new System.Windows.Forms.TreeViewCancelEventHandler(this.CheckChangePageDenied);
+            this._SettingTree.BeforeSelect += new System.Windows.Forms.TreeViewCancelEventHandler(this.ChangePage);
             // 
             // SettingsDialog
             // 

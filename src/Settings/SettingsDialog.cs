@@ -31,45 +31,45 @@ namespace Settings
 		#region ツリーのノードクラス
 		private class PageNode : TreeNode
 		{
-			private PageDefinition setting;
+			private PageDefinition definition;
 			private SettingTree tree;
-			private bool selected;
+			private bool active;
 
-			public PageDefinition Page
+			public PageDefinition Definition
 			{
-				get { return setting; }
+				get { return definition; }
 			}
 
 			public bool IsActive
 			{
-				get { return selected; }
-				set { selected = value; }
+				get { return active; }
+				set { active = value; }
 			}
 
-			public PageNode( PageDefinition setting, SettingTree tree )
+			public PageNode( PageDefinition definition, SettingTree tree )
 			{
-				this.setting = setting;
+				this.definition = definition;
 				this.tree = tree;
 
-				this.Text = this.setting.Name;
+				this.Text = this.definition.Name;
 
 				// Child nodes are built recursively through the same filter, so a hidden parent
 				// hides its whole subtree.
-				SettingsDialog.GetNodes( this.Nodes, this.setting.Children, this.tree );
+				SettingsDialog.BuildNodes( this.Nodes, this.definition.Children, this.tree );
 			}
 
 			private void UpdateImage()
 			{
 				// A SelectedImageIndex of -1 turns off the active image, so the node falls back to
 				// its folder or leaf image.
-				if ( selected && tree.SelectedImageIndex != -1 )
+				if ( active && tree.SelectedImageIndex != -1 )
 				{
 					this.ImageIndex = tree.SelectedImageIndex;
 					this.SelectedImageIndex = tree.SelectedImageIndex;
 					return;
 				}
 
-				switch ( this.Page.Type )
+				switch ( this.Definition.Type )
 				{
 				case PageKind.NonPage:
 					if ( this.IsExpanded )
@@ -93,7 +93,7 @@ namespace Settings
 
 			private void UpdateFont()
 			{
-				if ( selected )
+				if ( active )
 				{
 					this.NodeFont = tree.BoldFont;
 				}
@@ -211,7 +211,7 @@ namespace Settings
 				PageNode node = (PageNode)e.Node;
 				// Nodes without a page are grouping entries; selecting one leaves the active marks
 				// as they are.
-				if ( node.Page.Page == null )
+				if ( node.Definition.Page == null )
 				{
 					base.OnBeforeSelect( e );
 					return;
@@ -220,31 +220,31 @@ namespace Settings
 				// 選択済みをリセット
 				Queue<PageNode> nodes = new Queue<PageNode>();
 
-				foreach ( PageNode node2 in this.Nodes )
+				foreach ( PageNode root in this.Nodes )
 				{
-					nodes.Enqueue( node2 );
+					nodes.Enqueue( root );
 				}
 
 				while ( nodes.Count != 0 )
 				{
-					PageNode node2 = nodes.Dequeue();
+					PageNode current = nodes.Dequeue();
 
 					// Walks the whole tree breadth first so exactly one node stays active; only
 					// nodes whose state changes are redrawn.
-					if ( node2 == e.Node && !node2.IsActive )
+					if ( current == e.Node && !current.IsActive )
 					{
-						node2.IsActive = true;
-						node2.UpdateVisuals();
+						current.IsActive = true;
+						current.UpdateVisuals();
 					}
-					if ( node2 != e.Node && node2.IsActive )
+					if ( current != e.Node && current.IsActive )
 					{
-						node2.IsActive = false;
-						node2.UpdateVisuals();
+						current.IsActive = false;
+						current.UpdateVisuals();
 					}
 
-					foreach ( PageNode node3 in node2.Nodes )
+					foreach ( PageNode child in current.Nodes )
 					{
-						nodes.Enqueue( node3 );
+						nodes.Enqueue( child );
 					}
 				}
 
@@ -259,9 +259,9 @@ namespace Settings
 
 		private const string imageIndexEditor = "System.Windows.Forms.Design.ImageIndexEditor, System.Design, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a";
 
-		private List<HintEntry> hintLog;
+		private List<HintEntry> hintEntries;
 		private bool hintVisible;
-		private bool helpButtonVisble;
+		private bool helpButtonVisible;
 		private bool wizardVisible;
 		private SettingsPage startPage;
 		private PageDefinition[] definitions;
@@ -393,11 +393,11 @@ namespace Settings
 		]
 		public PageDefinition[] PageDefinitions
 		{
-			get { return SettingsDialog.GetNodes( this._SettingTree.Nodes ); }
+			get { return SettingsDialog.GetDefinitions( this._SettingTree.Nodes ); }
 			set
 			{
 				this.definitions = value;
-				SettingsDialog.GetNodes( this._SettingTree.Nodes, value, this._SettingTree );
+				SettingsDialog.BuildNodes( this._SettingTree.Nodes, value, this._SettingTree );
 			}
 		}
 
@@ -442,16 +442,16 @@ namespace Settings
 		]
 		public bool HelpPanelVisible
 		{
-			get { return this.helpButtonVisble; }
+			get { return this.helpButtonVisible; }
 			set
 			{
-				if ( this.helpButtonVisble == value )
+				if ( this.helpButtonVisible == value )
 				{
 					return;
 				}
 
-				this.helpButtonVisble = value;
-				this._HelpButtonPanel.Visible = this.helpButtonVisble;
+				this.helpButtonVisible = value;
+				this._HelpButtonPanel.Visible = this.helpButtonVisible;
 			}
 		}
 
@@ -509,10 +509,10 @@ namespace Settings
 			//
 			this.InitializeComponent();
 
-			this.hintLog = new List<HintEntry>();
+			this.hintEntries = new List<HintEntry>();
 
 			this.hintVisible = true;
-			this.helpButtonVisble = true;
+			this.helpButtonVisible = true;
 			this.wizardVisible = false;
 		}
 
@@ -523,13 +523,13 @@ namespace Settings
 		{
 			// Rebuilding from the definitions last given, hidden ones included, applies the Visible
 			// filter again to the current data.
-			SettingsDialog.GetNodes( this._SettingTree.Nodes, this.definitions, this._SettingTree );
+			SettingsDialog.BuildNodes( this._SettingTree.Nodes, this.definitions, this._SettingTree );
 		}
 
 		// 設定を選択する
-		protected void SelectPage( PageDefinition setting )
+		protected void SelectPage( PageDefinition definition )
 		{
-			PageNode node = FindSettingNode( setting );
+			PageNode node = FindSettingNode( definition );
 			if ( node != null )
 			{
 				this._SettingTree.SelectedNode = node;
@@ -537,11 +537,11 @@ namespace Settings
 
 			// The page is shown even when no tree node matches, such as when its definition is
 			// hidden.
-			SelectSetting( setting.Page );
+			ShowPage( definition.Page );
 		}
 
 		// ツリーのノードから指定された設定のノードを探す
-		private PageNode FindSettingNode( PageDefinition setting )
+		private PageNode FindSettingNode( PageDefinition definition )
 		{
 			Queue<PageNode> nodes = new Queue<PageNode>();
 
@@ -554,14 +554,14 @@ namespace Settings
 			{
 				PageNode node = nodes.Dequeue();
 
-				if ( node.Page == setting )
+				if ( node.Definition == definition )
 				{
 					return node;
 				}
 
-				foreach ( PageNode node2 in node.Nodes )
+				foreach ( PageNode child in node.Nodes )
 				{
-					nodes.Enqueue( node2 );
+					nodes.Enqueue( child );
 				}
 			}
 
@@ -608,49 +608,49 @@ namespace Settings
 
 				// Everything is collapsed first, so only nodes whose definition sets Expand come
 				// out expanded.
-				if ( node.Page.Expand )
+				if ( node.Definition.Expand )
 				{
 					node.Expand();
 				}
 
 				node.UpdateVisuals();
 
-				foreach ( PageNode node2 in node.Nodes )
+				foreach ( PageNode child in node.Nodes )
 				{
-					nodes.Enqueue( node2 );
+					nodes.Enqueue( child );
 				}
 			}
 		}
 
-		private static PageDefinition[] GetNodes( TreeNodeCollection nodes )
+		private static PageDefinition[] GetDefinitions( TreeNodeCollection nodes )
 		{
-			PageDefinition[] settings = new PageDefinition[nodes.Count];
-			for ( int i = 0; i < settings.Length; i++ )
+			PageDefinition[] definitions = new PageDefinition[nodes.Count];
+			for ( int i = 0; i < definitions.Length; i++ )
 			{
-				settings[i] = ( (PageNode)nodes[i] ).Page;
+				definitions[i] = ( (PageNode)nodes[i] ).Definition;
 			}
 
-			return settings;
+			return definitions;
 		}
 
-		private static void GetNodes( TreeNodeCollection nodes, PageDefinition[] settings, SettingTree tree )
+		private static void BuildNodes( TreeNodeCollection nodes, PageDefinition[] definitions, SettingTree tree )
 		{
 			nodes.Clear();
-			if ( settings == null )
+			if ( definitions == null )
 			{
 				// With a null array the collection is left empty, so assigning null to
 				// PageDefinitions clears the tree.
 				return;
 			}
 
-			foreach ( PageDefinition setting in settings )
+			foreach ( PageDefinition definition in definitions )
 			{
 				// Outside a form and in the designer every definition is shown; at run time only
 				// those marked Visible get a node.
-				if ( tree.TopLevelControl == null || ( (SettingsDialog)tree.TopLevelControl ).DesignMode || setting.Visible )
+				if ( tree.TopLevelControl == null || ( (SettingsDialog)tree.TopLevelControl ).DesignMode || definition.Visible )
 				{
 					PageNode node;
-					node = new PageNode( setting, tree );
+					node = new PageNode( definition, tree );
 
 					nodes.Add( node );
 
@@ -666,7 +666,7 @@ namespace Settings
 			this.RegisterControlEvent();
 
 			// 直接選択
-			this.SelectSetting( this.startPage );
+			this.ShowPage( this.startPage );
 			// Expansion runs after the tree is built, so each node's Expand flag and image reflect
 			// the loaded definitions.
 			this.FormatExpand();
@@ -679,24 +679,24 @@ namespace Settings
 			this.ShowHint( (Control)sender );
 		}
 
-		private void ShowHint( Control sender )
+		private void ShowHint( Control control )
 		{
 			// Labels and other controls that cannot take focus leave the current hint in place.
-			if ( !sender.CanSelect )
+			if ( !control.CanSelect )
 			{
 				return;
 			}
 
-			this._SettingHintText.Text = string.Join( "\r\n", this.GetHintLines( sender ) );
+			this._SettingHintText.Text = string.Join( "\r\n", this.GetHintLines( control ) );
 		}
 
-		private void CheckChangePageDenied( object sender, TreeViewCancelEventArgs e )
+		private void ChangePage( object sender, TreeViewCancelEventArgs e )
 		{
 			PageNode node = (PageNode)e.Node;
 
 			// Every selection change shows the chosen node's page; a grouping node with no page
 			// clears the page area.
-			this.SelectSetting( node.Page.Page );
+			this.ShowPage( node.Definition.Page );
 		}
 
 		private void CheckCloseDenied( object sender, EventArgs e )
@@ -721,7 +721,7 @@ namespace Settings
 			this.OnPageChanged( e );
 		}
 
-		private void SelectSetting( SettingsPage setting )
+		private void ShowPage( SettingsPage page )
 		{
 			// With no pages loaded there is nothing to show or hide, and Controls[0] would throw.
 			if ( this._PagePanel.Controls.Count == 0 )
@@ -729,14 +729,14 @@ namespace Settings
 				return;
 			}
 
-			if ( setting != null )
+			if ( page != null )
 			{
-				this._PageTitle.Text = setting.Title;
-				setting.Visible = true;
+				this._PageTitle.Text = page.Title;
+				page.Visible = true;
 
 				// Moving the chosen page to index 0 lets the loop below, which starts at 1, hide
 				// every other page.
-				this._PagePanel.Controls.SetChildIndex( setting, 0 );
+				this._PagePanel.Controls.SetChildIndex( page, 0 );
 			}
 			else
 			{
@@ -791,19 +791,19 @@ namespace Settings
 		/// </summary>
 		public string[] GetHintLines( Control control )
 		{
-			Control rootControl;
+			Control current;
 
 			// The search climbs from the control toward its SettingsPage, so a hint set on a
 			// container covers the controls inside it; the page itself is never searched.
-			for ( rootControl = control; rootControl != null && !( rootControl is SettingsPage ); rootControl = rootControl.Parent )
+			for ( current = control; current != null && !( current is SettingsPage ); current = current.Parent )
 			{
-				foreach ( HintEntry data in this.hintLog )
+				foreach ( HintEntry entry in this.hintEntries )
 				{
-					if ( data.TargetControl == rootControl )
+					if ( entry.TargetControl == current )
 					{
 						// Line breaks are normalized first, so text stored with "\r\n" or "\n"
 						// splits the same way.
-						return data.HintText.Replace( "\r\n", "\n" ).Split( '\n' );
+						return entry.HintText.Replace( "\r\n", "\n" ).Split( '\n' );
 					}
 				}
 			}
@@ -818,17 +818,17 @@ namespace Settings
 		public void SetHint( Control control, string[] text )
 		{
 			// Each control keeps at most one entry; a new hint replaces the old one.
-			foreach ( HintEntry data in this.hintLog )
+			foreach ( HintEntry entry in this.hintEntries )
 			{
-				if ( data.TargetControl == control )
+				if ( entry.TargetControl == control )
 				{
-					this.hintLog.Remove( data );
+					this.hintEntries.Remove( entry );
 					break;
 				}
 			}
 
 			// The lines are joined with "\r\n" so the multiline hint box shows one line per entry.
-			this.hintLog.Add( new HintEntry( control, string.Join( "\r\n", text ) ) );
+			this.hintEntries.Add( new HintEntry( control, string.Join( "\r\n", text ) ) );
 		}
 	}
 }
