@@ -382,8 +382,7 @@ namespace Settings
 			set
 			{
 				this._PagePanel.Controls.Clear();
-				// The cast fails unless the array holds only controls.
-				this._PagePanel.Controls.AddRange( (Control[])value );
+				this._PagePanel.Controls.AddRange( value );
 			}
 		}
 
@@ -649,8 +648,7 @@ namespace Settings
 				// those marked Visible get a node.
 				if ( tree.TopLevelControl == null || ( (SettingsDialog)tree.TopLevelControl ).DesignMode || definition.Visible )
 				{
-					PageNode node;
-					node = new PageNode( definition, tree );
+					PageNode node = new PageNode( definition, tree );
 
 					nodes.Add( node );
 
