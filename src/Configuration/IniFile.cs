@@ -16,7 +16,7 @@ namespace Configuration
         /// </summary>
         private List<IniEntry> ParseSection(byte[] buffer, string section)
         {
-            List<IniEntry> entries = new List<IniEntry> { };
+            List<IniEntry> entries = new List<IniEntry>();
             for (int start = 0; start < 4096; )
             {
                 int end = start;
@@ -45,8 +45,7 @@ namespace Configuration
         {
             byte[] buffer = new byte[4096];
             GetPrivateProfileSection(section, buffer, 4096, this.FilePath);
-            List<IniEntry> entries = this.ParseSection(buffer, section);
-            return entries;
+            return this.ParseSection(buffer, section);
         }
         protected override void DeleteKey(string key, string section)
         {

@@ -23,8 +23,8 @@ namespace Dedup
 
             List<MergeItem> items = new List<MergeItem>();
 
-            foreach( ItemBundle num in aqx )
-                items.AddRange( num.apu );
+            foreach( ItemBundle bundle in aqx )
+                items.AddRange( bundle.apu );
 
             for( int i = 0; i < items.Count; i++ )
             {

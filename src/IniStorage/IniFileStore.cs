@@ -85,8 +85,7 @@ namespace IniStorage
         {
 			byte[] buffer = new byte[4096];
 			GetPrivateProfileSection( iniName, buffer, 4096, ru );
-			IniEntryList aryRet = ParseSection( buffer, iniName );         
-			return aryRet;
+			return ParseSection( buffer, iniName );
 		}
 
         protected override void DeleteKey( string key, string sectionName )
